@@ -60,6 +60,7 @@ public class Player : MonoBehaviour
             c.GetComponent<Rigidbody>().velocity = vel2;
         }
         GameClass.BlockRope = false;
+        GameClass.KilledPlayer = true;
         GameObject.Find("GameCanvas").transform.GetChild(9).gameObject.SetActive(true);
         GameObject.Find("GameCanvas").transform.GetChild(2).gameObject.SetActive(false);
         GameObject.Find("GameCanvas").transform.GetChild(0).gameObject.SetActive(false);

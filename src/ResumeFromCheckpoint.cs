@@ -28,6 +28,7 @@ public class ResumeFromCheckpoint : MonoBehaviour {
         // The camera is moved right away to sit at -ViewDistance on z.
         GameObject.Find("CameraController").transform.position = new Vector3(pl.transform.position.x,pl.transform.position.y,-GameObject.Find("CameraController").GetComponent<CameraScript>().ViewDistance);
         GameClass.BlockRope=false;
+        GameClass.KilledPlayer=false;
     }
 
     private void OnDown()
