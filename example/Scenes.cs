@@ -46,7 +46,7 @@ public static class Scenes
             for (int n = p * 6 + 1; n <= p * 6 + 6; n++) Window(pack, n, false);
             if (p == 0) continue;
             pack.AddComponent<LevelPackScript>().Number = p + 1;
-            Ui("lock", pack).SetActive(false);
+            Ui("lock" + (p + 1), pack).SetActive(false);
             pack.SetActive(false);
         }
         GameObject bonus = Ui("bonus", menu.Levels, typeof(CanvasGroup));
@@ -57,7 +57,7 @@ public static class Scenes
         MMLevelPreview preview = Ui("PackPreview", menu.Levels, typeof(MMLevelPreview)).GetComponent<MMLevelPreview>();
         (preview.level, preview.LevelPackText) = (panel, label);
         BonusButtonScript bonusButton = Ui("BonusButton", menu.Levels, typeof(BonusButtonScript)).GetComponent<BonusButtonScript>();
-        Ui("label", bonusButton.gameObject, typeof(Text)).GetComponent<Text>().text = "Bonus levels";
+        Ui("BonusLabel", bonusButton.gameObject, typeof(Text)).GetComponent<Text>().text = "Bonus levels";
         (bonusButton.regular, bonusButton.bonus, bonusButton.levelpackText) = (regular, bonus, label);
         (bonusButton.nextButton, bonusButton.previewButton) = (next.gameObject, preview.gameObject);
         Ui("Back", menu.Levels, typeof(LevelsBackButton));
@@ -75,9 +75,9 @@ public static class Scenes
         LewelWindowScript script = window.GetComponent<LewelWindowScript>();
         (script.LevelNumber, script.IsBonus) = (number, isBonus);
         (script.CompleteSprite, script.NotCompleteSprite) = (Art<Sprite>("complete"), Art<Sprite>("not complete"));
-        Ui("label", window, typeof(Text)).GetComponent<Text>().text = number.ToString();
         if (!isBonus) return;
-        Ui("lock", window);
+        Ui("label" + number, window, typeof(Text)).GetComponent<Text>().text = number.ToString();
+        Ui("lock" + number, window);
         window.GetComponent<CanvasGroup>().alpha = 0.5f;
         window.GetComponent<CanvasGroup>().blocksRaycasts = false;
     }
@@ -122,7 +122,7 @@ public static class Scenes
 
         GameObject canvas = Ui("GameCanvas", null);
         JumpButtonScript jump = Ui("JumpButton", canvas, typeof(Image), typeof(AudioSource), typeof(JumpButtonScript)).GetComponent<JumpButtonScript>();
-        (jump.GreyButton, jump.NormalButton, jump.clips) = (Art<Sprite>("jump grey"), Art<Sprite>("jump"), Clips("jump", 4));
+        (jump.GreyButton, jump.NormalButton, jump.clips, jump.JumpPower) = (Art<Sprite>("jump grey"), Art<Sprite>("jump"), Clips("jump", 4), 5);
         jump.GetComponent<Image>().sprite = jump.NormalButton;
         BackFromLevel pause = Ui("Pause", canvas, typeof(BackFromLevel)).GetComponent<BackFromLevel>();
         Ui("TouchArea", canvas);
