@@ -1,7 +1,10 @@
 // Drives the example's own scenes through its commands, as a player would; the engine's state is
 // static, so the tests run one at a time, each from a fresh start.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,13 +12,15 @@ using Xunit;
 
 public abstract class Game
 {
+    // GameClass as the program starts, put back before each test.
+    static readonly Dictionary<FieldInfo, object> start = typeof(GameClass).GetFields().ToDictionary(f => f, f => f.GetValue(null));
     readonly StringWriter output = new StringWriter();
 
     protected Game()
     {
         Console.SetOut(output);
         Host.Reset();
-        typeof(GameClass).TypeInitializer.Invoke(null, null);
+        foreach (var (field, value) in start) field.SetValue(null, value is bool[] levels ? levels.Clone() : value);
         Screen.height = 720;
         Host.Builder = Scenes.Build;
     }
