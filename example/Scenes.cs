@@ -143,8 +143,8 @@ public static class Scenes
         Ui("Respawn", death, typeof(ResumeFromCheckpoint));
         Ui("Retry", death, typeof(AgainScript));
         GameObject note = Ui("NoteSprite", canvas);
-        Ui("Unlocked", canvas);
-        foreach (GameObject panel in new[] { pause.panel, result, death, note, canvas.transform.GetChild(11).gameObject }) panel.SetActive(false);
+        GameObject unlocked = Ui("Unlocked", canvas);
+        foreach (GameObject panel in new[] { pause.panel, result, death, note, unlocked }) panel.SetActive(false);
 
         At("Door", 51, -4, typeof(DoorScript), typeof(AudioSource), typeof(BoxCollider));
         At("Hint", 3, -4, typeof(Level1Trigger), typeof(BoxCollider)).GetComponent<Level1Trigger>().Image = hint;

@@ -13,9 +13,9 @@ namespace UnityEngine
         public static readonly List<GameObject> objects = new List<GameObject>();
         public static readonly HashSet<KeyCode> Keys = new HashSet<KeyCode>();
         public static Action<string> Builder;
-        public const float FrameTime = 1f / 60;
+        internal const float FrameTime = 1f / 60;
         // Real time in seconds, not scaled by Time.timeScale.
-        public static float Clock;
+        internal static float Clock;
         public static bool Quit;
         internal static readonly List<Object> destroyed = new List<Object>();
         internal static string pendingLoad;
