@@ -17,7 +17,7 @@ public class ResumeScript : MonoBehaviour {
         // Player.timeScale is used instead of 1, so any slow-motion state comes back.
         Time.timeScale = playerScript.timeScale;
         panel.SetActive(false);
-        GameClass.BlockRope=false;
+        GameClass.BlockRope=GameClass.isStiked;
     }
 
     public void OnDown()

@@ -12,7 +12,7 @@ public class RopeScript : MonoBehaviour {
     {
         cut = true;
         // Segment4 is destroyed and the SpringJoints on segments 1 to 3 are removed, so the
-        // remaining pieces fall loose.
+        // remaining pieces fall loose; they are renamed so a later rope finds only its own.
         Destroy(GameObject.Find("segment4"));
         GameObject.Find("segment1").GetComponent<Renderer>().material = Mat;
         GameObject.Find("segment2").GetComponent<Renderer>().material = Mat;
@@ -21,6 +21,9 @@ public class RopeScript : MonoBehaviour {
         Destroy( GameObject.Find("segment1").GetComponent<SpringJoint>());
         Destroy( GameObject.Find("segment2").GetComponent<SpringJoint>());
         Destroy( GameObject.Find("segment3").GetComponent<SpringJoint>());
+        GameObject.Find("segment1").name = "cut segment";
+        GameObject.Find("segment2").name = "cut segment";
+        GameObject.Find("segment3").name = "cut segment";
        
     }
 

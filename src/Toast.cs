@@ -10,6 +10,7 @@ public class Toast {
     /// </summary>
     public static void showText(string message, int duration) {
         AndroidJavaObject newObject = new AndroidJavaObject("admob.admob", message, duration);
+        newObject.Dispose();
 
     }
 

@@ -126,11 +126,13 @@ namespace UnityEngine
     }
 
     // Android bridge: prints the Java class it would construct and the arguments.
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         public AndroidJavaObject(string className, params object[] args)
         {
             Console.WriteLine("java " + className + "(" + string.Join(", ", args) + ")");
         }
+
+        public void Dispose() { }
     }
 }

@@ -211,11 +211,23 @@ public class LevelTests : Game
         Run("key space", "frames 1", "tap _rope CutRope", "frames 1");
         Assert.False(OnRope);
         Assert.Null(Find("segment4"));
-        for (int i = 1; i <= 3; i++)
+        GameObject[] pieces = Host.objects.FindAll(o => o.name == "cut segment").ToArray();
+        Assert.Equal(3, pieces.Length);
+        foreach (GameObject piece in pieces)
         {
-            Assert.Equal("cut rope", Get<Renderer>("segment" + i).material.name);
-            Assert.Null(Get<SpringJoint>("segment" + i));
+            Assert.Equal("cut rope", piece.GetComponent<Renderer>().material.name);
+            Assert.Null(piece.GetComponent<SpringJoint>());
         }
+        // A new throw hangs the player from Up through the new segments alone.
+        Run("key space", "frames 1");
+        Rigidbody link = Get<SpringJoint>("Player").connectedBody;
+        for (int i = 4; i >= 1; i--)
+        {
+            Assert.Equal("segment" + i, link.name);
+            Assert.NotEqual("cut rope", link.GetComponent<Renderer>().material?.name);
+            link = link.GetComponent<SpringJoint>().connectedBody;
+        }
+        Assert.Equal("Up", link.name);
     }
 
     [Fact]
@@ -259,6 +271,9 @@ public class LevelTests : Game
         Run("hit StickyPlate", "frames 30");
         Assert.True(GameClass.isStiked && Body.isKinematic && GameClass.BlockRope);
         Assert.Equal(plate.position.x + 0.5f, Player.position.x, 0.05);
+        Run("tap Pause OnUp", "tap Resume OnUp", "key space", "frames 1");
+        Assert.True(GameClass.BlockRope);
+        Assert.False(OnRope);
         Run("tap JumpButton Jump");
         Assert.False(GameClass.isStiked || Body.isKinematic || GameClass.BlockRope);
         Assert.Equal(-2.9f, Player.position.y, 3);
