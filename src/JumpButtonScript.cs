@@ -77,7 +77,7 @@ public class JumpButtonScript : MonoBehaviour {
 			times += 1;
 
 			if (times > 1)
-				(transform.GetComponent<UnityEngine.UI.Image>()).sprite = GreyButton;
+				transform.GetComponent<UnityEngine.UI.Image>().sprite = GreyButton;
 		}
 	}
 }

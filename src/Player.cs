@@ -24,7 +24,7 @@ public class Player : MonoBehaviour
         if (GameClass.SoundtrackCreated == false)
         {
 
-            GameObject soundctrl = (GameObject)Instantiate(soundController, new Vector3(1000, 1000, 1000), Quaternion.identity);
+            Instantiate(soundController, new Vector3(1000, 1000, 1000), Quaternion.identity);
             GameClass.SoundtrackCreated = true;
         }
         // Time.timeScale is global, so this value affects the whole game, not only the player.
@@ -53,10 +53,10 @@ public class Player : MonoBehaviour
         for (int i = 0; i < 3; i++)
         {
             // Each piece is offset up to ±0.5 in x and y from the player.
-            Vector3 pos1 = new Vector3(transform.position.x + UnityEngine.Random.Range(-0.5f, 0.5f), transform.position.y + UnityEngine.Random.Range(-0.5f, 0.5f), 0);
+            Vector3 pos1 = new Vector3(transform.position.x + Random.Range(-0.5f, 0.5f), transform.position.y + Random.Range(-0.5f, 0.5f), 0);
             GameObject c = (GameObject)Instantiate(Crushed, pos1, Quaternion.identity);
 
-            Vector3 vel2 = new Vector3(vel.x + UnityEngine.Random.Range(-0.5f, 0.5f), vel.y + UnityEngine.Random.Range(-0.5f, 0.5f), vel.z + UnityEngine.Random.Range(-0.5f, 0.5f));
+            Vector3 vel2 = new Vector3(vel.x + Random.Range(-0.5f, 0.5f), vel.y + Random.Range(-0.5f, 0.5f), vel.z + Random.Range(-0.5f, 0.5f));
             c.GetComponent<Rigidbody>().velocity = vel2;
         }
         GameClass.BlockRope = false;

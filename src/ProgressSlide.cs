@@ -25,9 +25,9 @@ public class ProgressSlide : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         //настройка слайдера на расстояние до двери до игрока
-        if ((pl.position.x-begin) / (line) > 0){
+        if ((pl.position.x-begin) / line > 0){
             // At x = 25 with line 50 the bar shows 0.5; a line of 0 divides by zero.
-            gameObject.GetComponent<Slider>().value = Mathf.Abs((pl.position.x - begin) / (line));
+            gameObject.GetComponent<Slider>().value = Mathf.Abs((pl.position.x - begin) / line);
         }
         else{
             gameObject.GetComponent<Slider>().value = 0;

@@ -17,7 +17,7 @@ public class RandomLevelBox : MonoBehaviour {
             transform.GetChild(1).GetComponent<MeshRenderer>().material = mat; // меняет материал
             GetComponent<SphereCollider>().enabled =false; //выключает звуковую сферу
             // Uses a different "open_level" key from the "level" completion keys.
-            string level = "open_level" + (BonusLevelNumber).ToString(); // открывает новый уровень
+            string level = "open_level" + BonusLevelNumber.ToString(); // открывает новый уровень
             PlayerPrefs.SetInt(level, 1);
             // Canvas child 11 is expected to be the "level unlocked" panel.
             GameObject.Find("GameCanvas").transform.GetChild(11).gameObject.SetActive(true); //включает плашку "уровень открыт"

@@ -11,9 +11,9 @@ public class SpringPanel : MonoBehaviour {
 	{
 		src = GetComponent<AudioSource>();
 		float dx, dy, dz;
-		dx = transform.GetChild(0).transform.position.x - transform.position.x;
-		dy = transform.GetChild(0).transform.position.y - transform.position.y;
-		dz = transform.GetChild(0).transform.position.z - transform.position.z;
+		dx = transform.GetChild(0).position.x - transform.position.x;
+		dy = transform.GetChild(0).position.y - transform.position.y;
+		dz = transform.GetChild(0).position.z - transform.position.z;
 		// Launch direction is half the offset from the pad to its first child, so moving that
 		// child changes both aim and strength.
 		dir = new Vector3 (dx/2, dy/2, dz/2);
